@@ -13,7 +13,7 @@ namespace RenneTra
         {
             get
             {
-                return UTF8Encoding.UTF8.GetBytes("AES_KEY_PLACEHOLDER");
+                return UTF8Encoding.UTF8.GetBytes("AES_KEY_PLACEHOLDER_REPLACE_ME!!");
             }
         }
 
@@ -21,7 +21,7 @@ namespace RenneTra
         {
             get
             {
-                return UTF8Encoding.UTF8.GetBytes("AES_IV_PLACEHOLDER");
+                return UTF8Encoding.UTF8.GetBytes("AES_IV_PLACEHLDR");
             }
         }
 

@@ -30,7 +30,7 @@ namespace MiriRia.Utils
             dataStream.Write(byteArray, 0, byteArray.Length);
             dataStream.Close();
 
-            WebResponse webResponse = webRequest.GetResponse();
+            using WebResponse webResponse = webRequest.GetResponse();
             String strResult = new StreamReader(webResponse.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd();
             strResult = HttpUtility.UrlDecode(strResult, Encoding.UTF8);
 

@@ -12,9 +12,8 @@ namespace MiriRia.Utils
     {
         public ReceiveMsg handle(String serverName, RequestMode requestMode, String app_secret, String appKey, String accessToken)
         {
-            String param = "";
             String request = JsonConvert.SerializeObject(requestMode);
-            param = AesUtils.Encrypt(request, app_secret);
+            String param = AesUtils.Encrypt(request, app_secret);
             param = HttpUtility.UrlEncode(param);
 
             WebRequest webRequest = WebRequest.Create(serverName);
@@ -34,9 +33,7 @@ namespace MiriRia.Utils
             String strResult = new StreamReader(webResponse.GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd();
             strResult = HttpUtility.UrlDecode(strResult, Encoding.UTF8);
 
-            ReceiveMsg output = JsonConvert.DeserializeObject<ReceiveMsg>(strResult);
-
-            return output;
+            return JsonConvert.DeserializeObject<ReceiveMsg>(strResult);
         }
 
         private void setHeaders(WebRequest wr, String appKey, String accessToken)

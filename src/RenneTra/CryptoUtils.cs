@@ -93,7 +93,7 @@ namespace RenneTra
             {
                 rng.GetBytes(randomBytes);
             }
-            string salt = (1000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % 8999)).ToString();
+            string salt = (1000 + BitConverter.ToUInt32(randomBytes, 0) % 8999).ToString();
 
             string cryptopwd = Md5Crypto(src, salt);
 
